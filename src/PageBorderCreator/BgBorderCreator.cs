@@ -16,7 +16,6 @@ namespace Pelrerio.Tools.PageBorderCreator
 
 			graphics.Clear(BgColor);
 
-			Pen pen = new Pen(BorderColor,1);			
 			for(int i=0;i<BorderPosArray.Count;i++)
 			{
 				Point p = new Point((int)BorderPosArray[i]-1,0);

@@ -410,7 +410,7 @@ namespace PageBorderCreator
 		/// </summary>
 		private int ImgWidth
 		{
-			set { this.imgWidthNumericUpDown.Value = (Decimal)value; }
+			set { this.imgWidthNumericUpDown.Value = value; }
 			get { return Convert.ToInt32(this.imgWidthNumericUpDown.Value); }
 		}
 
