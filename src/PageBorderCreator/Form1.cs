@@ -682,10 +682,10 @@ namespace PageBorderCreator
 
 </html>";
 
-			StreamWriter sr = File.CreateText(filePath);
-			sr.Write(html);
-			sr.Close();
-			sr.Dispose();
+			StreamWriter sw = File.CreateText(filePath);
+			sw.Write(html);
+			sw.Close();
+			sw.Dispose();
 		}
 
 
